@@ -2,6 +2,19 @@ using UnityEngine;
 
 namespace ProjectileBase
 {
+	public enum eElement
+	{
+		eElementNULL,
+		eElementNA,
+		eElementVoid
+	};
+
+	public enum eAilment
+	{
+		eAilNA,
+		eAilPoison
+	};
+
 	public struct sDamage
 	{
 		public int			  i_sDOwnerID;
