@@ -34,7 +34,7 @@ public abstract class ArenaTestBase
 	// Stands P2 a distance in front of P1.
 	protected static void PlaceP2(float a_fDistance)
 	{
-		P2.transform.position = new Vector3(P1.transform.position.x + a_fDistance, P1.transform.position.y, 0.0f);
+		P2.transform.position = new Vector3(P1.transform.position.x + a_fDistance, P2.transform.position.y, 0.0f);
 	}
 }
 
@@ -118,5 +118,151 @@ public class MovementTests : ArenaTestBase
 		Run("1 -");
 		Assert.Null(Find("DeathExplosion"));
 		Assert.Null(Find("Fragment1"));
+	}
+}
+
+public class CombatTests : ArenaTestBase
+{
+	private static void AssertHealthLost(float a_fHealthBefore, float a_fPower, float a_fRange)
+	{
+		float fLost = a_fHealthBefore - P2.m_fHealth;
+		Assert.InRange(fLost, a_fPower * (1.0f - a_fRange) - 0.001f, a_fPower * (1.0f + a_fRange) + 0.001f);
+	}
+
+	[Fact]
+	public void StandDuckAndJumpAttacks_HitTheOtherOncePerSwing_KnockingHimBackAndStunningHim()
+	{
+		PlaceP2(0.75f);
+		Run("1 A", "5 -");
+		Assert.Equal(eCharacterState.ePSInjured, P2.m_PlayState);
+		Assert.True(P2.rigidbody2D.velocity.x > 0.0f);
+		AssertHealthLost(100.0f, 5.0f, 0.125f);
+		float fHealth = P2.m_fHealth;
+		float fX = P2.transform.position.x;
+
+		Run("4 -");
+		Assert.Equal(eCharacterState.ePSIdle, P2.m_PlayState);
+		Assert.True(P2.transform.position.x > fX);
+		Run("30 -");
+		Assert.Equal(fHealth, P2.m_fHealth);
+
+		PlaceP2(0.75f);
+		Run("1 DA", "14 -");
+		Assert.Equal(eCharacterState.ePSInjured, P2.m_PlayState);
+		AssertHealthLost(fHealth, 9.5f, 0.125f);
+		fHealth = P2.m_fHealth;
+		Run("60 -");
+
+		Run("1 J", "18 -", "1 A");
+		PlaceP2(0.75f);
+		Run("20 -");
+		AssertHealthLost(fHealth, 16.0f, 0.125f);
+	}
+
+	[Fact]
+	public void UpAttack_HopsBack_ThenOnceGroundedLungesForwardAndHits()
+	{
+		float fStartX = P1.transform.position.x;
+		Run("1 UA", "12 -");
+		Assert.True(P1.transform.position.x < fStartX - 0.5f);
+		Assert.Equal(100.0f, P2.m_fHealth);
+
+		float fLandedX = P1.transform.position.x;
+		PlaceP2(0.3f);
+		Run("10 -");
+		Assert.True(P1.transform.position.x > fLandedX + 0.5f);
+		AssertHealthLost(100.0f, 13.0f, 0.125f);
+		Assert.True(P2.rigidbody2D.velocity.y > 0.0f);
+	}
+
+	[Fact]
+	public void GuardingAndFacingTheAttacker_Blocks_ButNotWithHisBackTurned()
+	{
+		Run("300 -", "1 - L", "10 - G");
+		PlaceP2(0.75f);
+		Run("1 DA G", "13 - G");
+		float fElement = P2.m_fElementGauge;
+		Run("1 - G");
+		Assert.Equal(100.0f, P2.m_fHealth);
+		Assert.Equal(fElement + 8.5f - 5.0f / 60.0f, P2.m_fElementGauge, 3);
+		Run("2 -");
+		Assert.Equal(eCharacterState.ePSGuard, P2.m_PlayState);
+		Run("30 -");
+		Assert.Equal(eCharacterState.ePSIdle, P2.m_PlayState);
+
+		Run("1 - R", "10 - G");
+		PlaceP2(0.75f);
+		Run("1 A G", "5 - G");
+		AssertHealthLost(100.0f, 5.0f, 0.125f);
+	}
+
+	[Fact]
+	public void SpecialWithTooLittleElement_IsRefusedWithTheFailSound_ThenTheGaugeRefillsAndGuardSpendsIt()
+	{
+		Run("1 S");
+		Assert.Equal(eCharacterState.ePSIdle, P1.m_PlayState);
+		Assert.Equal("EnergyFail", P1.audio.clip.name);
+		Assert.True(P1.audio.isPlaying);
+
+		Run("88 -");
+		Assert.Equal(89 * 0.5f / 60.0f, P1.m_fElementGauge, 3);
+		Run("60 -");
+		Assert.Equal(89 * 0.5f / 60.0f + 3.125f, P1.m_fElementGauge, 3);
+		Run("2000 -");
+		Assert.Equal(100.0f, P1.m_fElementGauge);
+
+		Run("60 G");
+		Assert.Equal(100.0f - 59 * 5.0f / 60.0f, P1.m_fElementGauge, 3);
+		Run("1 S", "60 -");
+		Assert.InRange(P1.m_fElementGauge, 85.0f, 86.0f);
+
+		Run("1200 G");
+		Assert.Equal(0.0f, P1.m_fElementGauge, 1);
+		Run("60 -");
+		Assert.InRange(P1.m_fElementGauge, 0.0f, 0.6f);
+	}
+
+	[Fact]
+	public void HitsThatPushDizzyToTheLimit_Faint_DrainingFasterForEachButton_UntilHeGetsUp()
+	{
+		sDamage sDHit = new sDamage();
+		sDHit.Initialize();
+		sDHit.f_sDDizzyPower = 200.0f;
+		Run("1 -");
+		P2.AttemptInflictInjuryToMe(P1.transform.position, sDHit, 100.0f, false);
+		Assert.Equal(eCharacterState.ePSInjured, P2.m_PlayState);
+		sDHit.f_sDDizzyPower = 50.0f;
+		P2.AttemptInflictInjuryToMe(P1.transform.position, sDHit, 100.0f, false);
+		Assert.Equal(eCharacterState.ePSFaint, P2.m_PlayState);
+
+		Run("30 -");
+		Assert.Equal(225.0f, P2.m_fDizzyValue, 2);
+		Run("1 - A", "1 - S");
+		Assert.Equal(175.0f - 2 * 50.0f / 60.0f, P2.m_fDizzyValue, 2);
+		Assert.Equal(eCharacterState.ePSFaint, P2.m_PlayState);
+
+		Run("300 -");
+		Assert.Equal(0.0f, P2.m_fDizzyValue);
+		Assert.Equal(eCharacterState.ePSIdle, P2.m_PlayState);
+	}
+
+	[Fact]
+	public void PoisonThatTakesHold_DrainsHealthForAWhile_ThenEnds()
+	{
+		sDamage sDPoison = new sDamage();
+		sDPoison.Initialize();
+		sDPoison.eA_sDAilmentType = eAilment.eAilPoison;
+		sDPoison.f_sDAilmentProbability = 1.0f;
+		Run("1 -");
+		P2.AttemptInflictInjuryToMe(P1.transform.position, sDPoison, 100.0f, true);
+		Assert.Equal(eAilment.eAilPoison, P2.m_AilmentStatus);
+
+		Run("60 -");
+		Assert.Equal(98.0f, P2.m_fHealth, 2);
+		Run("300 -");
+		Assert.Equal(eAilment.eAilNA, P2.m_AilmentStatus);
+		float fHealth = P2.m_fHealth;
+		Run("60 -");
+		Assert.Equal(fHealth, P2.m_fHealth);
 	}
 }
