@@ -31,6 +31,14 @@ public abstract class ArenaTestBase
 		return Engine.objects.FirstOrDefault(go => go.name == a_sName);
 	}
 
+	// Runs single frames until the condition holds, at most 120.
+	protected static void RunUntil(System.Func<bool> a_Condition)
+	{
+		for(int iFrame = 0; iFrame < 120 && !a_Condition(); iFrame++)
+			Run("1 -");
+		Assert.True(a_Condition());
+	}
+
 	// Stands P2 a distance in front of P1.
 	protected static void PlaceP2(float a_fDistance)
 	{
@@ -264,5 +272,153 @@ public class CombatTests : ArenaTestBase
 		float fHealth = P2.m_fHealth;
 		Run("60 -");
 		Assert.Equal(fHealth, P2.m_fHealth);
+	}
+}
+
+public class SpecialTests : ArenaTestBase
+{
+	private const string c_sStand = "Projectile_Drake_Stand(Clone)";
+	private const string c_sDuck = "Projectile_Drake_Duck(Clone)";
+	private const string c_sUp = "Projectile_Drake_Up(Clone)";
+	private const string c_sJump = "Projectile_Drake_Jump(Clone)";
+
+	[Fact]
+	public void StandSpecial_ShotAppearsInFront_GrowsAndSpinsByFacing_ThenGoes_AndAbsorbsAnEnemyShot()
+	{
+		Run("300 -");
+		float fElement = P1.m_fElementGauge;
+		Run("1 S", "3 -");
+		Assert.Null(Find(c_sStand));
+		Run("1 -");
+		GameObject goShot = Find(c_sStand);
+		Assert.Equal(P1.transform.position.x + 0.75f, goShot.transform.position.x, 3);
+		Assert.InRange(P1.m_fElementGauge, fElement - 10.0f, fElement - 9.7f);
+
+		Run("9 -");
+		Assert.Equal(1.5f, goShot.transform.localScale.x);
+		Assert.True(goShot.transform.rotation.z > 0.0f);
+		Run("15 -");
+		Assert.NotNull(Find(c_sStand));
+		Run("1 -");
+		Assert.Null(Find(c_sStand));
+
+		Run("300 -", "1 L", "1 S", "6 -");
+		goShot = Find(c_sStand);
+		Assert.Equal(P1.transform.position.x - 0.75f, goShot.transform.position.x, 3);
+		Assert.True(goShot.transform.rotation.z < 0.0f);
+
+		Run("300 -", "1 R L");
+		PlaceP2(2.0f);
+		Run("1 - US", "9 -", "1 S");
+		RunUntil(() => Find(c_sUp) != null);
+		fElement = P1.m_fElementGauge;
+		Run("1 -");
+		Assert.Null(Find(c_sUp));
+		Assert.Equal(fElement + 6.5f * 4.0f, P1.m_fElementGauge, 1);
+		Assert.Equal(100.0f, P1.m_fHealth);
+	}
+
+	[Fact]
+	public void DuckSpecial_TrapStunsAndPullsDownTheOther_AndDisperses_LeavingItsOwnerAlone()
+	{
+		Run("300 -", "1 DS", "7 -");
+		GameObject goTrap = Find(c_sDuck);
+		Vector3 v3Trap = goTrap.transform.position;
+		Assert.Equal(P1.transform.position.x + 0.125f, v3Trap.x, 3);
+		Assert.True(v3Trap.y < P1.transform.position.y);
+
+		Run("60 -");
+		Assert.True(goTrap.transform.position.y < v3Trap.y);
+		Assert.True(goTrap.GetComponent<SpriteRenderer>().color.a < 1.0f);
+		Assert.Equal(eCharacterState.ePSIdle, P1.m_PlayState);
+
+		v3Trap = goTrap.transform.position;
+		PlaceP2(0.4f);
+		Run("1 -");
+		Assert.Equal(eCharacterState.ePSInjured, P2.m_PlayState);
+		Assert.True(P2.rigidbody2D.velocity.y < 0.0f);
+		Assert.Null(Find(c_sDuck));
+
+		Run("14 -");
+		GameObject goDispurse1 = Find("Projectile_Drake_Duck_Dispurse1(Clone)");
+		GameObject goDispurse2 = Find("Projectile_Drake_Duck_Dispurse2(Clone)");
+		Assert.Equal(v3Trap.x, goDispurse1.transform.position.x);
+		Run("10 -");
+		Assert.True(goDispurse1.transform.position.x > v3Trap.x && goDispurse1.transform.position.y > v3Trap.y);
+		Assert.True(goDispurse2.transform.position.x < v3Trap.x && goDispurse2.transform.position.y > v3Trap.y);
+		Assert.Equal(eCharacterState.ePSInjured, P2.m_PlayState);
+		Run("50 -");
+		Assert.NotNull(Find("Projectile_Drake_Duck_Dispurse1(Clone)"));
+		Run("1 -");
+		Assert.Null(Find("Projectile_Drake_Duck_Dispurse1(Clone)"));
+
+		PlaceP2(5.0f);
+		Run("300 -", "1 DS", "7 -", "900 -");
+		Assert.NotNull(Find(c_sDuck));
+		Run("2 -");
+		Assert.Null(Find(c_sDuck));
+	}
+
+	[Fact]
+	public void UpSpecial_PrepAppears_ThenTheShotFlies15DegreesUpForward_HurtsTheOther_AndGoesOnTheFloorOrAtTheEndOfItsLife()
+	{
+		Run("1 A", "300 -", "1 US");
+		Assert.Equal(P1.transform.position.x + 0.625f, Find("Projectile_Drake_Up_Prep(Clone)").transform.position.x, 3);
+		PlaceP2(0.6f);
+		Run("26 -");
+		Assert.Null(Find(c_sUp));
+		Run("1 -");
+		Vector2 v2Velocity = Find(c_sUp).GetComponent<Rigidbody2D>().velocity;
+		Assert.Equal(0.2618f, (float)System.Math.Atan2(v2Velocity.y, v2Velocity.x), 3);
+		RunUntil(() => Find(c_sUp) == null);
+		Assert.InRange(100.0f - P2.m_fHealth, 11.0f * 0.9375f, 11.0f * 1.0625f);
+
+		Run("300 -", "1 L", "1 US", "27 -");
+		v2Velocity = Find(c_sUp).GetComponent<Rigidbody2D>().velocity;
+		Assert.Equal(2.8798f, (float)System.Math.Atan2(v2Velocity.y, v2Velocity.x), 3);
+		Run("60 -");
+		Assert.NotNull(Find(c_sUp));
+		Run("2 -");
+		Assert.Null(Find(c_sUp));
+
+		GameObject goShot = (GameObject)Object.Instantiate(P1.m_pFUpSpecial, new Vector3(10.0f, 1.0f, 0.0f), Quaternion.identity);
+		goShot.GetComponent<Projectile_Drake_Up>().Initialize(1, 100.0f, -Mathf.PI / 2.0f);
+		RunUntil(() => Find(c_sUp) == null);
+		Assert.True(goShot.transform.position.y < 0.2f);
+	}
+
+	[Fact]
+	public void JumpSpecial_ShotDivesForward_HurtsTheOtherTurningRed_OrTurnsGreyOnTheFloor_AndPassesItsOwner()
+	{
+		Run("300 -", "1 J", "3 -", "1 S", "14 -");
+		Assert.Null(Find(c_sJump));
+		Run("1 -");
+		GameObject goShot = Find(c_sJump);
+		Assert.Equal(P1.transform.position.x + 0.425f, goShot.transform.position.x, 3);
+		Vector2 v2Velocity = goShot.GetComponent<Rigidbody2D>().velocity;
+		Assert.Equal(-0.7854f, (float)System.Math.Atan2(v2Velocity.y, v2Velocity.x), 3);
+
+		RunUntil(() => P2.m_fHealth < 100.0f);
+		Assert.InRange(100.0f - P2.m_fHealth, 5.0f * 0.875f, 5.0f * 1.125f);
+		Assert.Equal(new Color(1.0f, 0.25f, 0.25f, 1.0f), goShot.GetComponent<SpriteRenderer>().color);
+		Assert.Equal(Vector2.zero, goShot.GetComponent<Rigidbody2D>().velocity);
+		Run("8 -");
+		Assert.NotNull(Find(c_sJump));
+		Run("1 -");
+		Assert.Null(Find(c_sJump));
+
+		PlaceP2(8.0f);
+		Run("300 -", "1 J", "3 -", "1 S", "15 -");
+		goShot = Find(c_sJump);
+		RunUntil(() => goShot.GetComponent<SpriteRenderer>().color.r < 1.0f);
+		Assert.Equal(new Color(0.25f, 0.25f, 0.25f, 1.0f), goShot.GetComponent<SpriteRenderer>().color);
+		Assert.True(goShot.transform.position.y < 0.2f);
+		RunUntil(() => Find(c_sJump) == null);
+
+		goShot = (GameObject)Object.Instantiate(P1.m_pFJumpSpecial, new Vector3(P1.transform.position.x - 1.0f, P1.transform.position.y + 1.0f, 0.0f), Quaternion.identity);
+		goShot.GetComponent<Projectile_Drake_Jump>().Initialize(1, 100.0f, (5.497787144f + 2.356194490f) / 2);
+		Run("10 -");
+		Assert.True(goShot.transform.position.x > P1.transform.position.x);
+		Assert.Equal(100.0f, P1.m_fHealth);
 	}
 }

@@ -622,6 +622,10 @@ namespace ERCharacter
 						
 						if(!m_bAttackEnabled)
 						{
+							//Assign damage assets
+							m_sDamageData = m_sDUpSpecial;
+							m_THitBoxDetection.localPosition = m_sDamageData.v3_sDLocalPosition;
+							
 							// Instantiate Bullet
 							if(m_bFaceRight)
 							{
