@@ -1,6 +1,7 @@
 // Stand-in for Unity 4's 2D physics (Rigidbody2D, colliders, Physics2D, LayerMask): bodies fall and move,
 // solid bodies stop on solid colliders that have no Rigidbody2D, and touching colliders get the enter messages. Not Unity.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -197,7 +198,7 @@ namespace UnityEngine
 				return;
 
 			bool bTrigger = a_Receiver.isTrigger || a_Other.isTrigger;
-			foreach(MonoBehaviour mbBehaviour in a_Receiver.gameObject.m_lstComponents.FindAll(c => c is MonoBehaviour))
+			foreach(MonoBehaviour mbBehaviour in a_Receiver.gameObject.m_lstComponents.OfType<MonoBehaviour>())
 			{
 				if(bTrigger)
 					mbBehaviour.SendMessage("OnTriggerEnter2D", a_Other);

@@ -1,6 +1,7 @@
 // Stand-in for Unity 4's UnityEngine runtime (Time, Debug, Random, Input, Animator, audio, sprites, fonts, Resources)
 // and for the engine's frame loop (Engine), which the host drives. Not Unity.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -24,13 +25,7 @@ namespace UnityEngine
 		{
 			List<MonoBehaviour> lstBehaviours = new List<MonoBehaviour>();
 			foreach(GameObject goObject in objects)
-			{
-				foreach(Component cComponent in goObject.m_lstComponents)
-				{
-					if(cComponent is MonoBehaviour)
-						lstBehaviours.Add((MonoBehaviour)cComponent);
-				}
-			}
+				lstBehaviours.AddRange(goObject.m_lstComponents.OfType<MonoBehaviour>());
 
 			foreach(MonoBehaviour mbBehaviour in lstBehaviours)
 			{
