@@ -283,7 +283,7 @@ public class SpecialTests : ArenaTestBase
 	private const string c_sJump = "Projectile_Drake_Jump(Clone)";
 
 	[Fact]
-	public void StandSpecial_ShotAppearsInFront_GrowsAndSpinsByFacing_ThenGoes_AndAbsorbsAnEnemyShot()
+	public void StandSpecial_ShotAppearsInFront_GrowsSpinsAndMirrorsByFacing_ThenGoes_AndAbsorbsAnEnemyShot()
 	{
 		Run("300 -");
 		float fElement = P1.m_fElementGauge;
@@ -306,6 +306,7 @@ public class SpecialTests : ArenaTestBase
 		goShot = Find(c_sStand);
 		Assert.Equal(P1.transform.position.x - 0.75f, goShot.transform.position.x, 3);
 		Assert.True(goShot.transform.rotation.z < 0.0f);
+		Assert.True(goShot.transform.localScale.x < 0.0f);
 
 		Run("300 -", "1 R L");
 		PlaceP2(2.0f);

@@ -65,19 +65,21 @@ namespace ProjectileBase.Drake
 		//-------------------
 		private void VisualManager()
 		{
+			float fMirror = m_bRotateClockwise ? 1.0f : -1.0f;
+
 			if (m_iCurrentFrame <= c_iGrowthFrames)
 			{
 				float nSize = (m_iCurrentFrame / (float)c_iGrowthFrames) * c_fMaxGrowthSize;
-				transform.localScale = new Vector3(nSize, nSize, nSize);
+				transform.localScale = new Vector3(nSize * fMirror, nSize, nSize);
 			}
 			else if (m_iCurrentFrame > c_iGrowthFrames + 10)
 			{
 				float nSize = c_fMaxGrowthSize - ((m_iCurrentFrame - (c_iGrowthFrames + 10)) / (float)c_iShrinkFrames) * c_fMaxGrowthSize;
-				transform.localScale = new Vector3(nSize, nSize, nSize);
+				transform.localScale = new Vector3(nSize * fMirror, nSize, nSize);
 			}
 			else
 			{
-				transform.localScale = new Vector3(c_fMaxGrowthSize, c_fMaxGrowthSize, c_fMaxGrowthSize);
+				transform.localScale = new Vector3(c_fMaxGrowthSize * fMirror, c_fMaxGrowthSize, c_fMaxGrowthSize);
 			}
 
 			if (m_bRotateClockwise)
