@@ -78,7 +78,6 @@ namespace ERCharacter
 		protected ePlayerInputStyle	m_InputStyle;
 		protected const float		c_fGroundCheckRadius = 0.075f;
 		protected const float		c_fDirectionInputDeadZone = 0.25f;
-		protected const float		c_fAilmentSlumpElementGaugeRecoveryMultiplier = 0.125f;
 		protected bool				m_bGrounded;
 		protected bool				m_bFaceRight;
 		protected bool				m_bLaunchJump;

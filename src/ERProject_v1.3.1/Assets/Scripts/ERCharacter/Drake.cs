@@ -243,7 +243,7 @@ namespace ERCharacter
 					
 					case eCharacterState.ePSJump:
 						colPivot = Instance.GetComponent<BoxCollider2D>();
-						colPivot.center = new Vector2(-0.03125f, c_fAilmentSlumpElementGaugeRecoveryMultiplier);
+						colPivot.center = new Vector2(-0.03125f, 0.125f);
 						colPivot.size = new Vector2(0.5625f, 1.000f);
 						break;
 					
@@ -557,12 +557,12 @@ namespace ERCharacter
 							// Instantiate Bullet
 							if(m_bFaceRight)
 							{
-								GameObject objBullet1 = Instantiate(m_pFDownSpecial, new Vector3(Instance.transform.position.x + c_fAilmentSlumpElementGaugeRecoveryMultiplier, Instance.transform.position.y - 0.7250f, 0), Instance.transform.rotation) as GameObject;
+								GameObject objBullet1 = Instantiate(m_pFDownSpecial, new Vector3(Instance.transform.position.x + 0.125f, Instance.transform.position.y - 0.7250f, 0), Instance.transform.rotation) as GameObject;
 								objBullet1.GetComponent<ProjectileBase.Drake.Projectile_Drake_Duck>().Initialize(m_iInputID, m_fElementAtkPower * getElementalAttackAilmentMultiplier());
 							}
 							else
 							{
-								GameObject objBullet2 = Instantiate(m_pFDownSpecial, new Vector3(Instance.transform.position.x - c_fAilmentSlumpElementGaugeRecoveryMultiplier, Instance.transform.position.y - 0.7250f, 0), Instance.transform.rotation) as GameObject;
+								GameObject objBullet2 = Instantiate(m_pFDownSpecial, new Vector3(Instance.transform.position.x - 0.125f, Instance.transform.position.y - 0.7250f, 0), Instance.transform.rotation) as GameObject;
 								objBullet2.GetComponent<ProjectileBase.Drake.Projectile_Drake_Duck>().Initialize(m_iInputID, m_fElementAtkPower * getElementalAttackAilmentMultiplier());
 							}
 							
@@ -866,7 +866,7 @@ namespace ERCharacter
 				// Jump
 				m_sDJumpAttack.v3_sDLocalPosition = new Vector3(0.3125f, -0.4375f, 0.000f);
 				m_sDJumpAttack.f_sDHitBoxWidth = 0.3750f;
-				m_sDJumpAttack.f_sDHitBoxHeight = c_fAilmentSlumpElementGaugeRecoveryMultiplier;
+				m_sDJumpAttack.f_sDHitBoxHeight = 0.1250f;
 				m_sDJumpAttack.eEl_sDElementType = eElement.eElementNA;
 				m_sDJumpAttack.f_sDAttackPower = 16.00f;
 				m_sDJumpAttack.f_sDXAxisAtkForce = 1400.00f;
