@@ -154,7 +154,7 @@ namespace ERCharacter
 		protected float				m_fElementAtkPower;
 		protected float				m_fElementDefPower;
 
-		protected float				m_iDizzyLimit;
+		protected float				m_fDizzyLimit;
 		protected float				m_fDizzyRegenPerSec;
 		protected float				m_fDizziedRegenPerSec;
 		protected float				m_fDizziedRegenPerButton;
@@ -617,7 +617,7 @@ namespace ERCharacter
 				m_fAilmentBeginTick = m_fCurrentFrame;
 			}
 
-			if(m_fDizzyValue >= m_iDizzyLimit)
+			if(m_fDizzyValue >= m_fDizzyLimit)
 				SetPlayerState(eCharacterState.ePSFaint);
 		}
 	}

@@ -751,7 +751,7 @@ namespace ERCharacter
 			m_fElementAtkPower = 100.00f;
 			m_fElementDefPower = 100.00f;
 	
-			m_iDizzyLimit = 250.00f;
+			m_fDizzyLimit = 250.00f;
 			m_fDizzyRegenPerSec = 5.00f;
 			m_fDizziedRegenPerSec = 50.00f;
 			m_fDizziedRegenPerButton = 25.00f;
