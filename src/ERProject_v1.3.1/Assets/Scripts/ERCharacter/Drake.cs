@@ -195,9 +195,7 @@ namespace ERCharacter
 			}
 			else if((m_PlayState != eCharacterState.ePSInjured) && (m_PlayState != eCharacterState.ePSJumpPrep) && (m_PlayState != eCharacterState.ePSJump) && m_bGrounded)
 			{
-				Vector2 vTempColliderDimensions = rigidbody2D.velocity;
-				
-				if(vTempColliderDimensions.y > 0)
+				if(rigidbody2D.velocity.y > 0)
 					rigidbody2D.velocity = new Vector2(rigidbody2D.velocity.x, 0.00f);
 			}
 		}
@@ -696,7 +694,7 @@ namespace ERCharacter
 							if(m_bFaceRight)
 							{
 								GameObject objBullet = Instantiate(m_pFJumpSpecial, new Vector3(Instance.transform.position.x + 0.425f, Instance.transform.position.y, 0), Instance.transform.rotation) as GameObject;
-								objBullet.GetComponent<ProjectileBase.Drake.Projectile_Drake_Jump>().Initialize(m_iInputID, m_fAttackPower * getPhysicalAttackAilmentMultiplier(), (5.497787144f + 2.356194490f)/2);
+								objBullet.GetComponent<ProjectileBase.Drake.Projectile_Drake_Jump>().Initialize(m_iInputID, m_fAttackPower * getPhysicalAttackAilmentMultiplier(), 3.926990817f);
 							}
 							else
 							{
