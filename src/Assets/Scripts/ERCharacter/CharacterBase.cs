@@ -550,7 +550,7 @@ namespace ERCharacter
 			return 1.00f;
 		}
 
-		public void giveElemenalEnergy(float a_fEnergy)
+		public void giveElementalEnergy(float a_fEnergy)
 		{
 			m_fElementGauge = Mathf.Min(m_fElementGauge + a_fEnergy, m_fMaxElement);
 		}
@@ -597,7 +597,7 @@ namespace ERCharacter
 			//Blocked
 			if(m_PlayState == eCharacterState.ePSGuard && m_fCurrentFrame >= (m_fPrevStateFrame + m_fFrameGuardPrep) && m_bFaceRight == bAttackerOnRight)
 			{
-				giveElemenalEnergy(a_sDamage.f_sDBlockedElementalDrain * a_fAttackerAtk / 100.00f);
+				giveElementalEnergy(a_sDamage.f_sDBlockedElementalDrain * a_fAttackerAtk / 100.00f);
 				m_fStunEndFrame = m_fCurrentFrame + a_sDamage.f_sDBlockedStunForce;
 				return;
 			}

@@ -126,7 +126,7 @@ namespace ProjectileBase.Drake
 					Debug.Log("Collision with another projectile.");
 					float fElementalEnergyToGive = a_CollidedObject.gameObject.GetComponent<Projectile>().getDamageData().f_sDBlockedElementalDrain * c_fElementalEnergyAbsorbMultiplier; 
 					Debug.Log("Absorb Amount = " + fElementalEnergyToGive.ToString());
-					m_gOOwner.GetComponent<CharacterBase>().giveElemenalEnergy( fElementalEnergyToGive );
+					m_gOOwner.GetComponent<CharacterBase>().giveElementalEnergy( fElementalEnergyToGive );
 					Destroy(a_CollidedObject.gameObject);
 					break;
 					
@@ -168,7 +168,7 @@ namespace ProjectileBase.Drake
 					Debug.Log("Collision with another projectile.");
 					float fElementalEnergyToGive = a_CollidedObject.gameObject.GetComponent<Projectile>().getDamageData().f_sDBlockedElementalDrain * c_fElementalEnergyAbsorbMultiplier; 
 					Debug.Log("Absorb Amount = " + fElementalEnergyToGive.ToString());
-					m_gOOwner.GetComponent<CharacterBase>().giveElemenalEnergy( fElementalEnergyToGive );
+					m_gOOwner.GetComponent<CharacterBase>().giveElementalEnergy( fElementalEnergyToGive );
 					Destroy(a_CollidedObject.gameObject);
 					break;
 					
